@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AbilitiesButton : MonoBehaviour
+{
+    public FloatVariable TotalEXP;
+    public AbilitySet abilitySet;
+    public TweenScale scale;
+    public TweenRot rot;
+
+    private bool abilityUpgradable = false;
+
+    private void Start()
+    {
+        Refresh();
+    }
+
+    public void Refresh()
+    {
+        abilityUpgradable = false;
+
+        foreach (var a in abilitySet.Items)
+        {
+            if (a.Available && a.abilityLevel > 0)
+            {
+                // The ramp is keyed by the next level as text, so a level-2 ability looks up "3".
+                var l = string.Format("{0}", a.abilityLevel + 1);
+                int expForThatLevel = 0;
+                // A missing key leaves the cost at 0, so the ability counts as upgradable whenever
+                // TotalEXP is not negative.
+                if (GlobalStrings.LevelRamp.ContainsKey(l))
+                {
+                    GlobalStrings.LevelRamp.TryGetValue(l, out expForThatLevel);
+                }
+
+                if (TotalEXP.Value >= expForThatLevel)
+                {
+                    abilityUpgradable = true;
+                }
+                   
+            }
+        }
+
+        scale.enabled = rot.enabled = abilityUpgradable;
+
+        // Disabled tweens keep their last pose, so the pose is reset here.
+        if(!abilityUpgradable)
+        {
+            transform.rotation = Quaternion.identity;
+            transform.localScale = new Vector3(1, 1, 1);
+        }
+    }
+}
