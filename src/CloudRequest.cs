@@ -1,0 +1,2 @@
+[System.Serializable]
+public class CloudRequest { }

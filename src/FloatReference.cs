@@ -1,0 +1,2 @@
+[System.Serializable]
+public class FloatReference : Reference<float, FloatVariable> { }

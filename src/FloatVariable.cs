@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Variable References/Float")]
+public class FloatVariable : Variable<float> { }

@@ -1,0 +1,6 @@
+public class GameState : Singleton<GameState>
+{
+    public enum State { Menu, Playing, Dead }
+
+    public State state;
+}

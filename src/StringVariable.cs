@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Variable References/String")]
+public class StringVariable : Variable<string> { }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Variable<T> : ScriptableObject
+{
+    public T Value;
+
+    public void SetValue(T value)
+    {
+        Value = value;
+    }
+}

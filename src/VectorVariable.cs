@@ -1,0 +1,4 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Variable References/Vector")]
+public class VectorVariable : Variable<Vector3> { }
