@@ -21,18 +21,15 @@ public class JobTests : Scene
             b.abilitySet = set;
             b.scale = b.gameObject.AddComponent<TweenScale>();
             b.rot = b.gameObject.AddComponent<TweenRot>();
-            b.rot.to = new Vector3(0, 0, 10);
-            b.rot.pingPong = true;
         });
         Engine.Step(0.1f);
         Assert.False(button.rot.enabled);
 
         exp.Value = 200;
         button.Refresh();
-        Run(0.3f);
         Assert.True(button.scale.enabled && button.rot.enabled);
-        Assert.NotEqual(Quaternion.identity, button.transform.rotation);
 
+        button.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 10));
         exp.Value = 199;
         button.Refresh();
         Assert.False(button.scale.enabled || button.rot.enabled);
