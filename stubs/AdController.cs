@@ -1,12 +1,7 @@
 // Ad service stand-in: there is no ad network here, so no ad is ready unless a test says so.
-using UnityEngine;
-
-public class AdController : MonoBehaviour
+public class AdController : Singleton<AdController>
 {
-    static AdController instance;
     public bool adReady;
-
-    public static AdController Instance => instance != null ? instance : instance = new GameObject("AdController").AddComponent<AdController>();
 
     public bool IsAnyAdReady() => adReady;
 }
