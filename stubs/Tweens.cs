@@ -26,7 +26,7 @@ public abstract class UITweener : MonoBehaviour
     {
         factor += direction * Time.deltaTime / duration;
         var ended = factor >= 1f && direction > 0 || factor <= 0f && direction < 0;
-        factor = Mathf.Lerp(0f, 1f, factor);
+        factor = System.Math.Clamp(factor, 0f, 1f);
         Apply(factor);
         if (!ended) return;
         if (pingPong)
