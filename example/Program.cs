@@ -96,13 +96,13 @@ static class Program
             p.watchAd = Engine.Load<Button>(); p.btnShiniesContinue = Engine.Load<Button>();
             p.ContinuesRemaining = Ref(continues);
             p.totalShinies = Float(40); p.collectedCurrency = Float(12); p.InProgressCurrency = Float(0);
-            p.countdownTime = 5;
+            p.countdownTime = 5; p.shinyCost = 25;
             p.onContinue.AddListener(scroller.OnContinue);
         });
         Run(1);
-        Console.WriteLine($"{panel.txtRemaining.text}; cost {panel.txtShinyAmount.text}; countdown {panel.txtCountdown.text}; ad button {panel.watchAd.interactable}");
+        Console.WriteLine($"{panel.txtRemaining.text}; cost {panel.txtShinyAmount.text}; countdown {panel.txtCountdown.text}; ad button {panel.watchAd.interactable}; shiny button {panel.btnShiniesContinue.interactable}");
         panel.ContinueShinies();
         Run(1);
-        Console.WriteLine($"Continued ({continues.Value} left): speed {speed.Value:F1}, distance {distance.Value:F1}");
+        Console.WriteLine($"Continued ({continues.Value} left, {panel.totalShinies.Value} shinies banked): speed {speed.Value:F1}, distance {distance.Value:F1}");
     }
 }

@@ -26,14 +26,13 @@ public class AbilitiesButton : MonoBehaviour
                 // The ramp is keyed by the next level as text, so a level-2 ability looks up "3".
                 var l = string.Format("{0}", a.abilityLevel + 1);
                 int expForThatLevel = 0;
-                // A missing key leaves the cost at 0, so the ability counts as upgradable whenever
-                // TotalEXP is not negative.
+                // A missing key means there is no next level, so the ability is not upgradable.
                 if (GlobalStrings.LevelRamp.ContainsKey(l))
                 {
                     GlobalStrings.LevelRamp.TryGetValue(l, out expForThatLevel);
                 }
 
-                if (TotalEXP.Value >= expForThatLevel)
+                if (GlobalStrings.LevelRamp.ContainsKey(l) && TotalEXP.Value >= expForThatLevel)
                 {
                     abilityUpgradable = true;
                 }

@@ -27,11 +27,11 @@ public class BigMagnetAbility : Ability
                 // Coins level with the player on x are not moved; only x changes.
                 if (collecatable.gameObject.transform.position.x > player.transform.position.x)
                 {
-                    collecatable.transform.position -= new Vector3(0.01f, 0, 0);
+                    collecatable.transform.position -= new Vector3(0.6f * Time.deltaTime, 0, 0);
                 }
                 else if (collecatable.gameObject.transform.position.x < player.transform.position.x)
                 {
-                    collecatable.transform.position += new Vector3(0.01f, 0, 0);
+                    collecatable.transform.position += new Vector3(0.6f * Time.deltaTime, 0, 0);
                 }
                 
             }

@@ -18,6 +18,7 @@ public class ButtonBuyWithIAP : MonoBehaviour
             // offline text, which OnClick then refuses.
             if (isLoggedIn.Variable.Value == 1) // sudah login
             {
+                price = string.Empty;
                 try
                 {
                     if (selectedCharacter.id != "dolan001")

@@ -21,7 +21,7 @@ public class ContinuePanel : MonoBehaviour
 
     public Button btnShiniesContinue;
     public TextMeshProUGUI txtShinyAmount;
-    int shinyCost;
+    public int shinyCost;
 
     public FloatVariable totalShinies;
     public FloatVariable collectedCurrency;
@@ -44,6 +44,10 @@ public class ContinuePanel : MonoBehaviour
 
         watchAd.interactable = true;
 
+        // In-progress currency is the banked total plus this run's pickups; the button and
+        // listeners of onCurrencyCalculated read it.
+        InProgressCurrency.Value = totalShinies.Value + collectedCurrency.Value; //kind of sloppy hack
+
         btnShiniesContinue.interactable = InProgressCurrency.Value >= shinyCost;
         // With no continues left, both retry options stay disabled whatever the currency.
         if(ContinuesRemaining <= 0)
@@ -54,9 +58,6 @@ public class ContinuePanel : MonoBehaviour
         
         txtShinyAmount.text = shinyCost + " x";
 
-        // In-progress currency is the banked total plus this run's pickups; listeners of
-        // onCurrencyCalculated read it.
-        InProgressCurrency.Value = totalShinies.Value + collectedCurrency.Value; //kind of sloppy hack
         onCurrencyCalculated.Invoke();
     }
 

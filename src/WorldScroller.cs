@@ -54,7 +54,7 @@ public class WorldScroller : MonoBehaviour
 
             if (speed.Value < desiredSpeed)
             {
-                speed.Value += acceleration;
+                speed.Value += acceleration * Time.deltaTime;
             }
             else if(speed.Value > desiredSpeed)
             {

@@ -281,6 +281,7 @@ public class JobTests : Scene
     public void ContinuePanelCountsDownAndContinues()
     {
         var remaining = Float(2);
+        var total = Float(10);
         var inProgress = Float(0);
         int timedOut = 0, continued = 0;
         var panel = Make<ContinuePanel>(p =>
@@ -288,14 +289,15 @@ public class JobTests : Scene
             p.txtCountdown = Tmp(); p.txtRemaining = Tmp(); p.txtShinyAmount = Tmp();
             p.watchAd = Make<Button>(); p.btnShiniesContinue = Make<Button>();
             p.ContinuesRemaining = Ref(remaining);
-            p.totalShinies = Float(10); p.collectedCurrency = Float(5); p.InProgressCurrency = inProgress;
-            p.countdownTime = 3;
+            p.totalShinies = total; p.collectedCurrency = Float(5); p.InProgressCurrency = inProgress;
+            p.countdownTime = 3; p.shinyCost = 8;
             p.onTimeOut.AddListener(() => timedOut++);
             p.onContinue.AddListener(() => continued++);
         });
         Assert.Equal("Continues Remaining: 2", panel.txtRemaining.text);
-        Assert.Equal("0 x", panel.txtShinyAmount.text);
+        Assert.Equal("8 x", panel.txtShinyAmount.text);
         Assert.Equal(15f, inProgress.Value);
+        Assert.True(panel.btnShiniesContinue.interactable);
 
         Run(1f, 0.5f);
         Assert.Equal("2.00", panel.txtCountdown.text);
@@ -308,6 +310,7 @@ public class JobTests : Scene
 
         panel.ContinueShinies();
         Assert.Equal(1f, remaining.Value);
+        Assert.Equal(2f, total.Value);
         Assert.Equal(1, continued);
     }
 
@@ -486,9 +489,10 @@ public class JobTests : Scene
         var rock = Make<WorldObject>(o => { o.RuntimeSet = set; o.transform.position = new Vector3(0, 0, 50); });
         var body = Make<WorldObject>(o => { o.RuntimeSet = set; o.gameObject.AddComponent<Rigidbody>(); });
         GameState.Instance.state = GameState.State.Playing;
+        // 7.5 a second, whatever the frame rate.
         Run(1f);
-        Assert.InRange(speed.Value, 10f, 15f);
-        Assert.InRange(distance.Value, 10f, 15f);
+        Assert.Equal(7.5f, speed.Value, 3);
+        Assert.InRange(distance.Value, 3.5f, 4f);
         Assert.Equal(50f - distance.Value, rock.transform.position.z, 3);
         Assert.Equal(-speed.Value, body.GetComponent<Rigidbody>().velocity.z);
 
@@ -503,7 +507,7 @@ public class JobTests : Scene
         Assert.Equal(0f, speed.Value);
         scroller.OnContinue();
         Engine.Step(0.1f);
-        Assert.Equal(7.5f, speed.Value);
+        Assert.Equal(0.75f, speed.Value, 3);
     }
 
     [Fact]
