@@ -1,2 +1,0 @@
-[System.Serializable]
-public class Chunk { }
