@@ -22,12 +22,12 @@ public class WorldScroller : MonoBehaviour
 
     public void OnPlayerKilled()
     {
-        Singleton<GameState>.Instance.state = GameState.State.Dead;
+        GameState.Instance.state = GameState.State.Dead;
     }
 
     public void OnContinue()
     {
-        Singleton<GameState>.Instance.state = GameState.State.Playing;
+        GameState.Instance.state = GameState.State.Playing;
     }
 
     public void SetCanDrive(bool b)
@@ -38,11 +38,11 @@ public class WorldScroller : MonoBehaviour
     {
         // Menu or driving off stops scrolling at once; the Dead branch runs only while driving is
         // on.
-        if (Singleton<GameState>.Instance.state == GameState.State.Menu || !canDrive)
+        if (GameState.Instance.state == GameState.State.Menu || !canDrive)
         {
             speed.Value = 0;            
         }
-        else if (Singleton<GameState>.Instance.state == GameState.State.Playing && canDrive)
+        else if (GameState.Instance.state == GameState.State.Playing && canDrive)
         {
             // While playing, acceleration is held at 7.5 or more.
             if (acceleration.Variable.Value < 7.5f)
@@ -63,7 +63,7 @@ public class WorldScroller : MonoBehaviour
 
             distance.Variable.Value += speed.Value * Time.deltaTime;
         }
-        else if(Singleton<GameState>.Instance.state == GameState.State.Dead)
+        else if(GameState.Instance.state == GameState.State.Dead)
         {
             // After death, speed drops by 5 per second and is clamped at zero.
             if(speed.Value > 0)
@@ -94,19 +94,19 @@ public class WorldScroller : MonoBehaviour
 
     private float DesiredSpeed()
     {
-        float speed = 10;        
-        // t starts at -1 and counts the thresholds already passed. With thresholds 0, 100 and 200
-        // and a distance of 150, t is 1, giving 10 + speedIncrease + MaxSpeed. Below every
-        // threshold, t stays -1.
-        int t = -1;
-        foreach(int i in distanceSpeedIncrease)
+        float baseSpeed = 10;        
+        // thresholdsPassed starts at -1 and counts the thresholds already passed. With thresholds
+        // 0, 100 and 200 and a distance of 150, it is 1, giving 10 + speedIncrease + MaxSpeed.
+        // Below every threshold, it stays -1.
+        int thresholdsPassed = -1;
+        foreach(int threshold in distanceSpeedIncrease)
         {
-            if(i < distance.Variable.Value)
+            if(threshold < distance.Variable.Value)
             {
-                t++;
+                thresholdsPassed++;
             }
         }
 
-        return speed + (t * speedIncrease) + MaxSpeed;
+        return baseSpeed + (thresholdsPassed * speedIncrease) + MaxSpeed;
     } 
 }

@@ -26,7 +26,7 @@ public class RuleTests : Scene
         Engine.Step(0.1f);
         Assert.Equal(15f, desired.Value);
 
-        // Below every threshold t stays -1.
+        // Below every threshold none is passed: the count stays -1.
         scroller.distanceSpeedIncrease = new List<int> { 500 };
         Engine.Step(0.1f);
         Assert.Equal(5f, desired.Value);
