@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using UnityEngine;
-using System.Linq; 
 
 public class BigMagnetAbility : Ability
 {
@@ -21,17 +19,16 @@ public class BigMagnetAbility : Ability
         {
             timer -= Time.deltaTime;
             // Searched every frame, so coins spawned after activation are pulled too.
-            List<Currency> collectables = FindObjectsOfType<Currency>().ToList();
-            foreach (Currency collecatable in collectables)
+            foreach (Currency collectable in FindObjectsOfType<Currency>())
             {
                 // Coins level with the player on x are not moved; only x changes.
-                if (collecatable.gameObject.transform.position.x > player.transform.position.x)
+                if (collectable.transform.position.x > player.transform.position.x)
                 {
-                    collecatable.transform.position -= new Vector3(0.6f * Time.deltaTime, 0, 0);
+                    collectable.transform.position -= new Vector3(0.6f * Time.deltaTime, 0, 0);
                 }
-                else if (collecatable.gameObject.transform.position.x < player.transform.position.x)
+                else if (collectable.transform.position.x < player.transform.position.x)
                 {
-                    collecatable.transform.position += new Vector3(0.6f * Time.deltaTime, 0, 0);
+                    collectable.transform.position += new Vector3(0.6f * Time.deltaTime, 0, 0);
                 }
                 
             }
