@@ -24,15 +24,15 @@ public class AbilitiesButton : MonoBehaviour
             if (a.Available && a.abilityLevel > 0)
             {
                 // The ramp is keyed by the next level as text, so a level-2 ability looks up "3".
-                var l = string.Format("{0}", a.abilityLevel + 1);
+                var nextLevel = string.Format("{0}", a.abilityLevel + 1);
                 int expForThatLevel = 0;
                 // A missing key means there is no next level, so the ability is not upgradable.
-                if (GlobalStrings.LevelRamp.ContainsKey(l))
+                if (GlobalStrings.LevelRamp.ContainsKey(nextLevel))
                 {
-                    GlobalStrings.LevelRamp.TryGetValue(l, out expForThatLevel);
+                    GlobalStrings.LevelRamp.TryGetValue(nextLevel, out expForThatLevel);
                 }
 
-                if (GlobalStrings.LevelRamp.ContainsKey(l) && TotalEXP.Value >= expForThatLevel)
+                if (GlobalStrings.LevelRamp.ContainsKey(nextLevel) && TotalEXP.Value >= expForThatLevel)
                 {
                     abilityUpgradable = true;
                 }

@@ -18,12 +18,12 @@ public class AchievementButton : MonoBehaviour
     public void Refresh()
     {
         // Only achievements that are completed but not yet collected make the button animate.
-        var l = achSet.Items.FindAll(f => f.completed && !f.collected);
+        var uncollected = achSet.Items.FindAll(f => f.completed && !f.collected);
 
-        scale.enabled = l.Count > 0;
-        rot.enabled = l.Count > 0; 
+        scale.enabled = uncollected.Count > 0;
+        rot.enabled = uncollected.Count > 0; 
 
-        if (l.Count == 0)
+        if (uncollected.Count == 0)
         {
             transform.localScale = new Vector3(1, 1, 1);
             transform.rotation = initialRot;
