@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
 
-public class JobTests : Scene
+public class ScriptTests : Scene
 {
     [Fact]
     public void AbilitiesButtonWigglesWhileAnAbilityCanBePaid()

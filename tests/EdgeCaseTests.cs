@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class RuleTests : Scene
+public class EdgeCaseTests : Scene
 {
     [Fact]
     public void WorldScrollerSpeedFollowsThresholdsAndState()
